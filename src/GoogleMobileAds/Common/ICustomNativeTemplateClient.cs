@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace GoogleMobileAds.Common
+{
+	public interface ICustomNativeTemplateClient
+	{
+		string GetTemplateId();
+
+		byte[] GetImageByteArray(string key);
+
+		List<string> GetAvailableAssetNames();
+
+		string GetText(string key);
+
+		void PerformClick(string assetName);
+
+		void RecordImpression();
+	}
+}

@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+
+namespace GoogleMobileAds.Common
+{
+	public interface IMobileAdsClient
+	{
+		void Initialize(string appId);
+
+		void SetApplicationVolume(float volume);
+
+		void SetApplicationMuted(bool muted);
+
+		void SetiOSAppPauseOnBackground(bool pause);
+	}
+}
