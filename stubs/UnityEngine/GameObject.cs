@@ -1,0 +1,123 @@
+// Stand-in for the Unity engine (a host program, not rebuilt): UnityEngine.GameObject, an object
+// of the scene with its components, children and active flag.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        internal List<Component> components = new List<Component>();
+
+        private bool active = true;
+
+        public string tag = "Untagged";
+
+        // A RectTransform among the types makes the object's transform one.
+        public GameObject(string name, params Type[] types)
+        {
+            this.name = name;
+            Transform transform = Array.IndexOf(types, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
+            transform.gameObject = this;
+            this.components.Add(transform);
+            Engine.roots.Add(this);
+            foreach (Type type in types)
+            {
+                if (!typeof(Transform).IsAssignableFrom(type))
+                {
+                    this.AddComponent(type);
+                }
+            }
+        }
+
+        public Transform transform
+        {
+            get { return (Transform)this.components[0]; }
+        }
+
+        public GameObject gameObject
+        {
+            get { return this; }
+        }
+
+        public bool activeSelf
+        {
+            get { return this.active; }
+        }
+
+        public bool activeInHierarchy
+        {
+            get { return this.active && (this.transform.parent == null || this.transform.parent.gameObject.activeInHierarchy); }
+        }
+
+        public void SetActive(bool value)
+        {
+            this.active = value;
+        }
+
+        public T GetComponent<T>()
+        {
+            foreach (Component component in this.components)
+            {
+                if (component is T)
+                {
+                    return (T)(object)component;
+                }
+            }
+            return default(T);
+        }
+
+        public Component AddComponent(Type type)
+        {
+            Component component = (Component)Activator.CreateInstance(type);
+            component.gameObject = this;
+            this.components.Add(component);
+            return component;
+        }
+
+        public T AddComponent<T>() where T : Component
+        {
+            return (T)this.AddComponent(typeof(T));
+        }
+
+        // Finds an active object by name.
+        public static GameObject Find(string name)
+        {
+            foreach (GameObject go in Engine.LiveObjects())
+            {
+                if (go.activeInHierarchy && go.name == name)
+                {
+                    return go;
+                }
+            }
+            return null;
+        }
+
+        // Calls the method, public or private, on each component that has it.
+        public void SendMessage(string methodName, object value = null)
+        {
+            foreach (Component component in this.components.ToArray())
+            {
+                MethodInfo method = Engine.FindMethod(component.GetType(), methodName);
+                if (method != null)
+                {
+                    method.Invoke(component, method.GetParameters().Length == 0 ? null : new object[] { value });
+                }
+            }
+        }
+
+        internal void MarkDestroyed()
+        {
+            this.destroyed = true;
+            foreach (Component component in this.components)
+            {
+                component.destroyed = true;
+            }
+            foreach (Transform child in this.transform)
+            {
+                child.gameObject.MarkDestroyed();
+            }
+        }
+    }
+}
