@@ -58,14 +58,21 @@ namespace UnityEngine
 
         public T GetComponent<T>()
         {
+            T[] found = this.GetComponents<T>();
+            return found.Length > 0 ? found[0] : default(T);
+        }
+
+        public T[] GetComponents<T>()
+        {
+            List<T> found = new List<T>();
             foreach (Component component in this.components)
             {
                 if (component is T)
                 {
-                    return (T)(object)component;
+                    found.Add((T)(object)component);
                 }
             }
-            return default(T);
+            return found.ToArray();
         }
 
         public Component AddComponent(Type type)

@@ -159,13 +159,7 @@ namespace UnityEngine
             {
                 if (go.activeInHierarchy)
                 {
-                    foreach (Component component in go.components)
-                    {
-                        if (component is T)
-                        {
-                            found.Add((T)(object)component);
-                        }
-                    }
+                    found.AddRange(go.GetComponents<T>());
                 }
             }
             return found.ToArray();
