@@ -84,7 +84,7 @@ public class LoadNameView : Singleton<LoadNameView>
 		{
 			using (WebClient webClient = new WebClient())
 			{
-				using (webClient.OpenRead("http://farm-server.example:3347/FarmServer"))
+				using (webClient.OpenRead(LoadNameView.url))
 				{
 					return true;
 				}

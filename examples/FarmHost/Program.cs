@@ -4,7 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// The host's part: builds the scene named by the first argument, runs its frames and takes one
-/// command a line until "quit", the end of the input, or the game loads another level.
+/// command a line until "quit", the end of the input, or the game loads another level. A second
+/// argument points the game at its farm server (LoadNameView.url); without one, the game asks the
+/// farm server's stand-in on this machine.
 /// </summary>
 public static class Program
 {
@@ -12,6 +14,7 @@ public static class Program
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         string scene = args.Length > 0 ? args[0] : "Farm";
+        LoadNameView.url = args.Length > 1 ? args[1] : "http://localhost:3347/FarmServer/FarmServlet";
         Scenes.Load(scene);
         Console.WriteLine("Scene " + scene + " loaded");
         string line;

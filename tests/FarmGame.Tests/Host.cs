@@ -18,6 +18,12 @@ public static class Host
     {
         PlayerPrefs.DeleteAll();
         LoadNameView.url = Host.NoServer;
+        return Host.Load(scene, commands);
+    }
+
+    // Loads the scene as the host does, keeping PlayerPrefs and LoadNameView.url.
+    public static string Load(string scene, params string[] commands)
+    {
         return Host.Capture(delegate
         {
             Scenes.Load(scene);
