@@ -76,11 +76,11 @@ public class SaveGame : Singleton<SaveGame>
 		}
 	}
 	private void SaveDateGame() {
-    filePath = "jar:file://" + Application.dataPath + "!/assets/" +name;
+    filePath = Application.dataPath + "/Data/DataGame.xml";
 		XmlDocument xmlDoc = new XmlDocument ();
 		// With no resolver, loading never fetches external DTDs or entities.
 		xmlDoc.XmlResolver = null;
-		xmlDoc.LoadXml(filePath);
+		xmlDoc.Load(filePath);
 		XmlElement root = xmlDoc.DocumentElement;
 		// RemoveAll drops the root's children and attributes but keeps the root element, so the
 		// element sequence below is the whole content.
@@ -438,6 +438,7 @@ public class SaveGame : Singleton<SaveGame>
 		XmlElement totalfood = xmlDoc.CreateElement ("totalfood");
 		root.AppendChild (totalfood);
 		totalfood.InnerText = "" + crop.totalFood;
+		xmlDoc.Save (filePath);
 		test ("DataGame.xml");
 
 	}

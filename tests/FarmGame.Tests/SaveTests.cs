@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using System.Xml;
 using UnityEngine;
 using Xunit;
 
@@ -91,5 +92,16 @@ public class SaveTests
         Assert.Equal(0.25f, Host.Object("Machine0").transform.localPosition.y, 3);
         Assert.True(Host.Object("Dat1").transform.Find("Wheat").gameObject.activeSelf);
         Assert.False(Host.Object("Dat1").transform.Find("Corn").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void SaveSceneLeavesTheGameValuesInDataGameXml()
+    {
+        Host.Start("Farm", "wait 2", "call SaveGame SaveScene");
+
+        XmlDocument xml = new XmlDocument();
+        xml.Load(Application.dataPath + "/Data/DataGame.xml");
+        XmlElement root = xml.DocumentElement;
+        Assert.Equal(new[] { "1", "10000", "30" }, new[] { root["level"].InnerText, root["gold"].InnerText, root["rubu"].InnerText });
     }
 }
