@@ -51,23 +51,12 @@ public static class Scenes
         UiControl ui = Scenes.Make("UiControl", null, 0f, 0f).AddComponent<UiControl>();
         Scenes.Hud(ui);
         Scenes.Shop(ui.PanelShop.transform);
-        FarmLayout layout = Scenes.Layout();
+        GameObject[] layout = Scenes.Layout();
         Save save = Scenes.Make("Save", null, 0f, 0f).AddComponent<Save>();
         save.panelExit = Scenes.Panel("PanelExit", "Save");
-        save.path = layout.path;
-        save.barn = layout.barn;
-        save.machines = layout.machines;
-        save.fruittree = layout.fruittree;
-        save.trangtri = layout.trangtri;
-        save.objecthavoc = layout.objecthavoc;
         save.car = GameObject.Find("Car");
-        SaveGame saveGame = Scenes.Make("SaveGame", null, 0f, 0f).AddComponent<SaveGame>();
-        saveGame.path = layout.path;
-        saveGame.barn = layout.barn;
-        saveGame.machines = layout.machines;
-        saveGame.fruittree = layout.fruittree;
-        saveGame.trangtri = layout.trangtri;
-        saveGame.objecHavoc = layout.objecthavoc;
+        Scenes.Give(save, layout);
+        Scenes.Give(Scenes.Make("SaveGame", null, 0f, 0f).AddComponent<SaveGame>(), layout);
         Scenes.Make("SoundManager", null, 0f, 0f).AddComponent<SoundManager>();
         Scenes.Make("Nhaluongthuc", null, -4f, 2f);
         Scenes.Make("Nhathucpham", null, 4f, 2f);
@@ -93,17 +82,11 @@ public static class Scenes
         itemView.textName = Scenes.Make("Name", row.transform, 1f, 0f).AddComponent<Text>();
         Engine.Asset(row);
         list.item = row;
-        FarmLayout layout = Scenes.Layout();
         LoadDataFromServer data = Scenes.Make("LoadDataFromServer", null, 0f, 0f).AddComponent<LoadDataFromServer>();
         data.messenger = Scenes.Label("Messenger", data.transform);
         data.namePlayer = Scenes.Label("NamePlayer", data.transform);
-        data.path = layout.path;
-        data.barn = layout.barn;
-        data.machines = layout.machines;
-        data.fruittree = layout.fruittree;
-        data.trangtri = layout.trangtri;
-        data.objecthavoc = layout.objecthavoc;
         data.car = GameObject.Find("Car");
+        Scenes.Give(data, Scenes.Layout());
         Scenes.Hud(Scenes.Make("UiControl", null, 0f, 0f).AddComponent<UiControl>());
         Scenes.Hud(Scenes.Make("UicontrolView", null, 0f, 0f).AddComponent<UicontrolView>());
     }
@@ -230,33 +213,17 @@ public static class Scenes
         }
     }
 
-    public class FarmLayout
-    {
-        public GameObject path;
-
-        public GameObject barn;
-
-        public GameObject machines;
-
-        public GameObject fruittree;
-
-        public GameObject trangtri;
-
-        public GameObject objecthavoc;
-    }
-
     /// <summary>
     /// The farm's layout, a few of each: fields with their plants, barns whose last child is no
     /// animal, machines, fruit trees, obstacles and decorations. Some of each are put away.
     /// </summary>
-    private static FarmLayout Layout()
+    private static GameObject[] Layout()
     {
-        FarmLayout layout = new FarmLayout();
-        layout.path = Scenes.Make("Path", null, -2f, 0f);
+        GameObject path = Scenes.Make("Path", null, -2f, 0f);
         string[] plants = new string[] { "Wheat", "Corn", string.Empty, "Wheat" };
         for (int i = 0; i < 4; i++)
         {
-            GameObject field = Scenes.Make("Dat" + i, layout.path.transform, i, 0f);
+            GameObject field = Scenes.Make("Dat" + i, path.transform, i, 0f);
             field.AddComponent<Dat>().state = i == 2 ? 0 : 1;
             foreach (string name in new string[] { "Wheat", "Corn" })
             {
@@ -266,11 +233,11 @@ public static class Scenes
             }
             field.SetActive(i < 3);
         }
-        layout.barn = Scenes.Make("Barn", null, 2f, 2f);
+        GameObject barns = Scenes.Make("Barn", null, 2f, 2f);
         string[] animals = new string[] { "Chicken", "Cow", "Pig" };
         for (int i = 0; i < 3; i++)
         {
-            GameObject barn = Scenes.Make("Barn" + i, layout.barn.transform, 2f * i, 0f);
+            GameObject barn = Scenes.Make("Barn" + i, barns.transform, 2f * i, 0f);
             barn.AddComponent<Barns>().isState = i == 0;
             for (int j = 0; j < 3; j++)
             {
@@ -283,28 +250,39 @@ public static class Scenes
             Scenes.Make("Fence", barn.transform, 0f, -0.5f);
             barn.SetActive(i < 2);
         }
-        layout.machines = Scenes.Make("Machines", null, -2f, -2f);
+        GameObject machines = Scenes.Make("Machines", null, -2f, -2f);
         for (int i = 0; i < 2; i++)
         {
-            Machines machine = Scenes.Make("Machine" + i, layout.machines.transform, 1.5f * i, 0f).AddComponent<Machines>();
+            Machines machine = Scenes.Make("Machine" + i, machines.transform, 1.5f * i, 0f).AddComponent<Machines>();
             machine.processFodd[0] = "Chicken Feed";
             machine.timeFood[0] = 300;
             machine.timeStart = "12-01-2026 10:00:00";
             machine.gameObject.SetActive(i == 0);
         }
-        layout.fruittree = Scenes.Make("FruitTree", null, 4f, -1f);
-        layout.objecthavoc = Scenes.Make("ObjectHavoc", null, -4f, -1f);
-        layout.trangtri = Scenes.Make("TrangTri", null, 0f, 3f);
+        GameObject fruittree = Scenes.Make("FruitTree", null, 4f, -1f);
+        GameObject objecthavoc = Scenes.Make("ObjectHavoc", null, -4f, -1f);
+        GameObject trangtri = Scenes.Make("TrangTri", null, 0f, 3f);
         for (int i = 0; i < 3; i++)
         {
-            Scenes.Make("FruitTree" + i, layout.fruittree.transform, 0.8f * i, 0f).AddComponent<FruitTrees>().timeStart = "12-01-2026 11:00:00";
-            Scenes.Make("Havoc" + i, layout.objecthavoc.transform, 0.8f * i, 0f);
-            Scenes.Make("Decor" + i, layout.trangtri.transform, 0.8f * i, 0f);
-            layout.fruittree.transform.GetChild(i).gameObject.SetActive(i < 2);
-            layout.objecthavoc.transform.GetChild(i).gameObject.SetActive(i != 1);
-            layout.trangtri.transform.GetChild(i).gameObject.SetActive(i == 0);
+            Scenes.Make("FruitTree" + i, fruittree.transform, 0.8f * i, 0f).AddComponent<FruitTrees>().timeStart = "12-01-2026 11:00:00";
+            Scenes.Make("Havoc" + i, objecthavoc.transform, 0.8f * i, 0f).SetActive(i != 1);
+            Scenes.Make("Decor" + i, trangtri.transform, 0.8f * i, 0f).SetActive(i == 0);
+            fruittree.transform.GetChild(i).gameObject.SetActive(i < 2);
         }
-        return layout;
+        return new GameObject[] { path, barns, machines, fruittree, trangtri, objecthavoc };
+    }
+
+    /// <summary>
+    /// Hands the layout to the fields that name its parts, as the Inspector does; SaveGame names
+    /// the obstacles objecHavoc.
+    /// </summary>
+    private static void Give(MonoBehaviour owner, GameObject[] layout)
+    {
+        string[] fields = new string[] { "path", "barn", "machines", "fruittree", "trangtri", owner is SaveGame ? "objecHavoc" : "objecthavoc" };
+        for (int i = 0; i < fields.Length; i++)
+        {
+            Scenes.Set(owner, fields[i], layout[i]);
+        }
     }
 
     private static GameObject Make(string name, Transform parent, float x, float y)
