@@ -21,12 +21,6 @@ namespace UnityEngine
             set { this.gameObject.name = value; }
         }
 
-        public string tag
-        {
-            get { return this.gameObject.tag; }
-            set { this.gameObject.tag = value; }
-        }
-
         public T GetComponent<T>()
         {
             return this.gameObject.GetComponent<T>();

@@ -19,7 +19,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return this.parentTransform; }
-            set { this.SetParent(value); }
         }
 
         public Vector3 position
