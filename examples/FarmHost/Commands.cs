@@ -16,32 +16,41 @@ public static class Commands
             return;
         }
         string rest = string.Join(" ", words, 1, words.Length - 1);
-        switch (words[0])
+        try
         {
-            case "call":
-                Commands.Call(words);
-                break;
-            case "key":
-                Engine.Press(Enum.Parse<KeyCode>(rest), Scenes.FrameLength);
-                Console.WriteLine("Held " + rest + " for one frame");
-                break;
-            case "spawn":
-                GameObject product = UnityEngine.Object.Instantiate<GameObject>(Scenes.product, Vector3.zero, Quaternion.identity);
-                product.name = rest;
-                Console.WriteLine("Spawned " + rest);
-                break;
-            case "wait":
-                Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture), Scenes.FrameLength);
-                Console.WriteLine("Waited " + rest + " s, the clock is at " + Time.time.ToString("F1", CultureInfo.InvariantCulture) + " s");
-                break;
-            case "show":
-                Commands.Show();
-                break;
-            default:
-                Console.WriteLine("Commands: call <object> <method> [args...], key <KeyCode>, spawn <name>, wait <seconds>, show, quit");
-                break;
+            switch (words[0])
+            {
+                case "call":
+                    Commands.Call(words);
+                    break;
+                case "key":
+                    Engine.Press(Enum.Parse<KeyCode>(rest), Scenes.FrameLength);
+                    Console.WriteLine("Held " + rest + " for one frame");
+                    break;
+                case "spawn":
+                    GameObject product = UnityEngine.Object.Instantiate<GameObject>(Scenes.product, Vector3.zero, Quaternion.identity);
+                    product.name = rest;
+                    Console.WriteLine("Spawned " + rest);
+                    break;
+                case "wait":
+                    Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture), Scenes.FrameLength);
+                    Console.WriteLine("Waited " + rest + " s, the clock is at " + Time.time.ToString("F1", CultureInfo.InvariantCulture) + " s");
+                    break;
+                case "show":
+                    Commands.Show();
+                    break;
+                default:
+                    Console.WriteLine(Commands.Usage);
+                    break;
+            }
+        }
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+        {
+            Console.WriteLine(Commands.Usage);
         }
     }
+
+    private const string Usage = "Commands: call <object> <method> [args...], key <KeyCode>, spawn <name>, wait <seconds>, show, quit";
 
     /// <summary>
     /// Calls the method, public or private, on the component of the object that has it, with the

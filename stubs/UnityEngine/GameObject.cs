@@ -2,7 +2,6 @@
 // of the scene with its components, children and active flag.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -22,13 +21,6 @@ namespace UnityEngine
             transform.gameObject = this;
             this.components.Add(transform);
             Engine.roots.Add(this);
-            foreach (Type type in types)
-            {
-                if (!typeof(Transform).IsAssignableFrom(type))
-                {
-                    this.AddComponent(type);
-                }
-            }
         }
 
         public Transform transform
@@ -99,19 +91,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        // Calls the method, public or private, on each component that has it.
-        public void SendMessage(string methodName, object value = null)
-        {
-            foreach (Component component in this.components.ToArray())
-            {
-                MethodInfo method = Engine.FindMethod(component.GetType(), methodName);
-                if (method != null)
-                {
-                    method.Invoke(component, method.GetParameters().Length == 0 ? null : new object[] { value });
-                }
-            }
         }
 
         internal void MarkDestroyed()

@@ -3,7 +3,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Net.Http;
 
 namespace UnityEngine
 {
@@ -173,8 +172,8 @@ namespace UnityEngine
         }
     }
 
-    // Reads an http or file URL, and jar:file://<folder>!/<entry> as the file <entry> in <folder>;
-    // the text is empty where it can't be read.
+    // Reads jar:file://<folder>!/<entry> as the file <entry> in <folder>; the text is empty where it
+    // can't be read.
     public class WWW
     {
         public string text = string.Empty;
@@ -183,22 +182,8 @@ namespace UnityEngine
         {
             try
             {
-                if (url.StartsWith("jar:file://"))
-                {
-                    string[] parts = url.Substring("jar:file://".Length).Split("!/");
-                    this.text = File.ReadAllText(Path.Combine(parts[0], parts[1]));
-                }
-                else if (url.StartsWith("file://"))
-                {
-                    this.text = File.ReadAllText(url.Substring("file://".Length));
-                }
-                else
-                {
-                    using (HttpClient client = new HttpClient())
-                    {
-                        this.text = client.GetStringAsync(url).Result;
-                    }
-                }
+                string[] parts = url.Substring("jar:file://".Length).Split("!/");
+                this.text = File.ReadAllText(Path.Combine(parts[0], parts[1]));
             }
             catch (Exception e)
             {

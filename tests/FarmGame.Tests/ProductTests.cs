@@ -44,6 +44,22 @@ public class ProductTests
     }
 
     [Fact]
+    public void MuteSetsMusicThenTheFiveAnimalsToZeroAndTheNextCallBackToOne()
+    {
+        Host.Start("Farm");
+
+        Assert.Contains("SetCategoryVolume Background 0", Host.Run("call SoundManager MuteBackground"));
+        Assert.Contains("SetCategoryVolume Background 1", Host.Run("call SoundManager MuteBackground"));
+        string muted = Host.Run("call SoundManager MuteSoundAnimal");
+        string restored = Host.Run("call SoundManager MuteSoundAnimal");
+        foreach (string animal in new[] { "Chicken", "Cow", "Pig", "Goat", "Sheep" })
+        {
+            Assert.Contains("SetCategoryVolume " + animal + " 0", muted);
+            Assert.Contains("SetCategoryVolume " + animal + " 1", restored);
+        }
+    }
+
+    [Fact]
     public void ClickSpringsTheScrollViewToCentreTheItemOnItsScrollableAxis()
     {
         Host.Start("Farm", "call Item2 OnClick", "wait 2");
@@ -61,13 +77,11 @@ public class ProductTests
         UICenterOnChild helper = Host.Object("Grid").AddComponent<UICenterOnChild>();
         helper.enabled = false;
 
-        Host.Object("Item2").SendMessage("OnClick");
-        Host.Run("wait 2");
+        Host.Run("call Item2 OnClick", "wait 2");
         Assert.Equal(0f, Host.Object("ScrollView").transform.localPosition.x, 2);
 
         helper.enabled = true;
-        Host.Object("Item3").SendMessage("OnClick");
-        Host.Run("wait 2");
+        Host.Run("call Item3 OnClick", "wait 2");
         Assert.Equal(0f, Host.Object("Item3").transform.position.x, 2);
         Assert.Equal(-3f, Host.Object("Item3").transform.position.y, 2);
     }

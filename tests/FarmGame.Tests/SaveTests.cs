@@ -1,3 +1,4 @@
+using System.IO;
 using System.Text.RegularExpressions;
 using System.Xml;
 using UnityEngine;
@@ -97,10 +98,13 @@ public class SaveTests
     [Fact]
     public void SaveSceneLeavesTheGameValuesInDataGameXml()
     {
+        // Starts from the shipped file, whatever an earlier run left there.
+        string path = Application.dataPath + "/Data/DataGame.xml";
+        File.WriteAllText(path, "<DataGame />");
         Host.Start("Farm", "wait 2", "call SaveGame SaveScene");
 
         XmlDocument xml = new XmlDocument();
-        xml.Load(Application.dataPath + "/Data/DataGame.xml");
+        xml.Load(path);
         XmlElement root = xml.DocumentElement;
         Assert.Equal(new[] { "1", "10000", "30" }, new[] { root["level"].InnerText, root["gold"].InnerText, root["rubu"].InnerText });
     }
