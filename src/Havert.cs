@@ -152,7 +152,7 @@ public class Havert : MonoBehaviour
 			}));
 			break;
 		case "Rabbit":
-			this.spriteRender.sprite = this.animals[2];
+			this.spriteRender.sprite = this.animals[1];
 			iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
 			{
 				"position",

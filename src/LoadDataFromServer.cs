@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -111,7 +112,7 @@ public class LoadDataFromServer : Singleton<LoadDataFromServer>
 
     private void NextPosition(Transform place)
     {
-        place.localPosition = new Vector3(float.Parse(this.Next()), float.Parse(this.Next()), place.localPosition.z);
+        place.localPosition = new Vector3(float.Parse(this.Next(), CultureInfo.InvariantCulture), float.Parse(this.Next(), CultureInfo.InvariantCulture), place.localPosition.z);
     }
 
     private void ReadCar()

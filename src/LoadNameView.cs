@@ -104,7 +104,15 @@ public class LoadNameView : Singleton<LoadNameView>
 			webClient.Encoding = Encoding.UTF8;
 			webClient.Headers.Add("name", name);
 			webClient.QueryString.Add("content", content);
-			string path = webClient.DownloadString(url);
+			string path;
+			try
+			{
+				path = webClient.DownloadString(url);
+			}
+			catch (WebException)
+			{
+				path = string.Empty;
+			}
 			result = path;
 		}
 		return result;

@@ -118,11 +118,9 @@ public class RewardManager : Singleton<RewardManager>
             case 4:
                 this.breed.cua += 3;
                 this.breed.riu += 3;
-                // This adds 7 rubies while the panel shows "Ruby: 3"; the panel text is separate
-                // from the values granted.
                 this.game.ruby += 7;
                 this.game.gold += 200;
-                this.ShowReward("Saw: 3", "Ruby: 3", "Poleax: 3", "Gold: 200", string.Empty);
+                this.ShowReward("Saw: 3", "Ruby: 7", "Poleax: 3", "Gold: 200", string.Empty);
                 break;
             case 5:
                 this.crop.numberDauTuong += 3;
@@ -149,21 +147,19 @@ public class RewardManager : Singleton<RewardManager>
             case 8:
                 this.breed.phaoto += 3;
                 this.game.ruby += 6;
-                // This adds 500 gold while the panel says 350; the label strings are not derived
-                // from the amounts.
                 this.game.gold += 500;
                 this.buy.arrayMaxShopMayMoc[5] = 1;
                 // Adds to the slot 0 maximum instead of setting it, so the level 1 limit of 6
                 // becomes 12.
                 this.buy.arrayMaxShopChuong[0] += 6;
-                this.ShowReward("Ruby: 6", "Gold: 350", "Firework: 3", "PopcornMacker: 1", "Patch: 6");
+                this.ShowReward("Ruby: 6", "Gold: 500", "Firework: 3", "PopcornMacker: 1", "Patch: 6");
                 break;
             case 9:
                 this.crop.numberCaRot += 3;
                 this.breed.phaoto += 3;
                 this.game.ruby += 7;
                 this.game.gold += 500;
-                this.ShowReward("Ruby: 7", "Gold: 400", "Firework: 3", "Carrot: 3", string.Empty);
+                this.ShowReward("Ruby: 7", "Gold: 500", "Firework: 3", "Carrot: 3", string.Empty);
                 break;
             case 10:
                 this.game.ruby += 8;
@@ -200,7 +196,7 @@ public class RewardManager : Singleton<RewardManager>
                 this.game.gold += 500;
                 this.game.ruby += 10;
                 this.buy.arrayMaxShopChuong[0] += 9;
-                this.ShowReward("Ruby: 10", "Gold: 500", "Nail: 1", "Gold: 100", "Patch: 9");
+                this.ShowReward("Ruby: 10", "Gold: 500", "Nail: 1", string.Empty, "Patch: 9");
                 break;
             case 15:
                 this.game.ruby += 10;

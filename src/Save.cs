@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Collections;
+using System.Globalization;
 
 /// <summary>
 /// Persists the whole farm to PlayerPrefs and, until a full backup is flagged, also builds a
@@ -55,9 +56,8 @@ public class Save : Singleton<Save>
     }
     void Update()
     {
-        // GetKey is true on every frame the key is held, so the panel call repeats for as long as
-        // Escape stays down.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame Escape goes down, so holding it shows the panel once.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             ShowPanelExit();
         }
@@ -305,8 +305,8 @@ public class Save : Singleton<Save>
         data += ("@2" + "$");
         for (int i = 0; i < path.transform.childCount; i++)
         {
-            AddStringBuilder(path.transform.GetChild(i).transform.localPosition.x.ToString());
-            AddStringBuilder(path.transform.GetChild(i).transform.localPosition.y.ToString());
+            AddStringBuilder(path.transform.GetChild(i).transform.localPosition.x.ToString(CultureInfo.InvariantCulture));
+            AddStringBuilder(path.transform.GetChild(i).transform.localPosition.y.ToString(CultureInfo.InvariantCulture));
             AddStringBuilder(path.transform.GetChild(i).gameObject.activeSelf.ToString());
             AddStringBuilder(path.transform.GetChild(i).gameObject.GetComponent<Dat>().state.ToString());
             AddStringBuilder(path.transform.GetChild(i).gameObject.GetComponent<Dat>().statePlant.ToString());
@@ -358,9 +358,9 @@ public class Save : Singleton<Save>
                         else
                         {
                             // A child with no FoodPlant gets the current local time as a
-                            // placeholder timestart, in the "MM-dd-yyyy hh:mm:ss" format with a
-                            // 12-hour clock.
-                            PlayerPrefs.SetString("Patch" + i + "timestart", string.Empty + System.DateTime.Now.ToString("MM-dd-yyyy hh:mm:ss"));
+                            // placeholder timestart, in the "MM-dd-yyyy HH:mm:ss" format with a
+                            // 24-hour clock.
+                            PlayerPrefs.SetString("Patch" + i + "timestart", string.Empty + System.DateTime.Now.ToString("MM-dd-yyyy HH:mm:ss"));
                         }
                     }
                 }
@@ -381,8 +381,8 @@ public class Save : Singleton<Save>
             AddStringBuilder(BarnParent.gameObject.activeSelf.ToString());
             if (BarnParent.gameObject.activeSelf)
             {
-                AddStringBuilder(BarnParent.gameObject.transform.localPosition.x.ToString());
-                AddStringBuilder(BarnParent.gameObject.transform.localPosition.y.ToString());
+                AddStringBuilder(BarnParent.gameObject.transform.localPosition.x.ToString(CultureInfo.InvariantCulture));
+                AddStringBuilder(BarnParent.gameObject.transform.localPosition.y.ToString(CultureInfo.InvariantCulture));
                 AddStringBuilder(BarnParent.transform.GetComponent<Barns>().isState.ToString());
 
                 // The last child of each barn is excluded from the animal slots. Only children 0
@@ -446,8 +446,8 @@ public class Save : Singleton<Save>
         {
             GameObject go = machines.transform.GetChild(i).gameObject;
             AddStringBuilder(go.gameObject.activeSelf.ToString());
-            AddStringBuilder(go.transform.localPosition.x.ToString());
-            AddStringBuilder(go.transform.localPosition.y.ToString());
+            AddStringBuilder(go.transform.localPosition.x.ToString(CultureInfo.InvariantCulture));
+            AddStringBuilder(go.transform.localPosition.y.ToString(CultureInfo.InvariantCulture));
             if (go.gameObject.activeSelf)
             {
                 Machines mc = go.GetComponent<Machines>();
@@ -532,8 +532,8 @@ public class Save : Singleton<Save>
         {
             GameObject go = fruittree.transform.GetChild(i).gameObject;
             AddStringBuilder(go.gameObject.activeSelf.ToString());
-            AddStringBuilder(go.transform.localPosition.x.ToString());
-            AddStringBuilder(go.transform.localPosition.y.ToString());
+            AddStringBuilder(go.transform.localPosition.x.ToString(CultureInfo.InvariantCulture));
+            AddStringBuilder(go.transform.localPosition.y.ToString(CultureInfo.InvariantCulture));
             if (go.gameObject.activeSelf)
             {
                 AddStringBuilder(go.GetComponent<FruitTrees>().timeStart.ToString());
@@ -566,8 +566,8 @@ public class Save : Singleton<Save>
         {
             GameObject go = trangtri.transform.GetChild(i).gameObject;
             AddStringBuilder(go.gameObject.activeSelf.ToString());
-            AddStringBuilder(go.transform.localPosition.x.ToString());
-            AddStringBuilder(go.transform.localPosition.y.ToString());
+            AddStringBuilder(go.transform.localPosition.x.ToString(CultureInfo.InvariantCulture));
+            AddStringBuilder(go.transform.localPosition.y.ToString(CultureInfo.InvariantCulture));
         }
     }
     private void SaveTrangTri()

@@ -477,15 +477,16 @@ public class SaveGame : Singleton<SaveGame>
 		// active or not. That makes thutu the child's sibling index, with gaps where inactive
 		// children are skipped. Example: children active, inactive, active give thutu 0 and 2.
 		count = -1;
-		TextAsset asset = (TextAsset)Resources.Load ("Machines.xml");
+		TextAsset asset = (TextAsset)Resources.Load ("Machines");
+		filePath = Application.dataPath + "/Data/Machines.xml";
 		XmlDocument xmlDoc = new XmlDocument ();
 		xmlDoc.XmlResolver = null;
     // Loading from the file right after this replaces the whole document, so the content parsed
     // here is discarded whenever that branch runs.
     xmlDoc.LoadXml(asset.text);
-    if (File.Exists (asset.text)) {
+    if (File.Exists (filePath)) {
 			
-			xmlDoc.Load (asset.text);
+			xmlDoc.Load (filePath);
 			XmlElement root = xmlDoc.DocumentElement;
 			root.RemoveAll ();
 			foreach (Transform child in machines.transform) {
@@ -590,7 +591,7 @@ public class SaveGame : Singleton<SaveGame>
 					root.AppendChild (machine);
 				}
 			}
-			xmlDoc.Save (asset.text);
+			xmlDoc.Save (filePath);
 		}
 	}
 
@@ -599,13 +600,14 @@ public class SaveGame : Singleton<SaveGame>
 	
 	private void SaveFruitTree ()
 	{
-		TextAsset asset = (TextAsset)Resources.Load ("FruitTree.xml");
+		TextAsset asset = (TextAsset)Resources.Load ("FruitTree");
+		filePath = Application.dataPath + "/Data/FruitTree.xml";
 		XmlDocument xmlDoc = new XmlDocument ();
 		xmlDoc.XmlResolver = null;
     xmlDoc.LoadXml(asset.text);
-    if (File.Exists (asset.text)) {
+    if (File.Exists (filePath)) {
 			
-			xmlDoc.Load (asset.text);
+			xmlDoc.Load (filePath);
 			XmlElement root = xmlDoc.DocumentElement;
 			root.RemoveAll ();//cho phep xoa she cu trc khi luu mowis
 			
@@ -632,7 +634,7 @@ public class SaveGame : Singleton<SaveGame>
 				root.AppendChild (fruittree);
 			}
 			
-			xmlDoc.Save (asset.text);
+			xmlDoc.Save (filePath);
 
 		}
 	}
@@ -644,13 +646,14 @@ public class SaveGame : Singleton<SaveGame>
 		// count1 starts at -1, so barns are numbered from 0 in hierarchy order. Inactive barns are
 		// counted and saved too.
 		count1 = -1;
-		TextAsset asset = (TextAsset)Resources.Load ("FruitTree.xml");
+		TextAsset asset = (TextAsset)Resources.Load ("Barn");
+		filePath = Application.dataPath + "/Data/Barn.xml";
 		XmlDocument xmlDoc = new XmlDocument ();
 		xmlDoc.XmlResolver = null;
     xmlDoc.LoadXml(asset.text);
-    if (File.Exists (asset.text)) {
+    if (File.Exists (filePath)) {
 			
-			xmlDoc.Load (asset.text);
+			xmlDoc.Load (filePath);
 			XmlElement root = xmlDoc.DocumentElement;
 			root.RemoveAll ();//cho phep xoa she cu trc khi luu mowis
 			
@@ -725,7 +728,7 @@ public class SaveGame : Singleton<SaveGame>
 					root.AppendChild (Barn);
 				
 			}
-			xmlDoc.Save (asset.text);
+			xmlDoc.Save (filePath);
 		}
 	}
 	
@@ -733,13 +736,14 @@ public class SaveGame : Singleton<SaveGame>
 	
 	private void SaveTrangTri ()
 	{
-		TextAsset asset = (TextAsset)Resources.Load ("FruitTree.xml");
+		TextAsset asset = (TextAsset)Resources.Load ("TrangTri");
+		filePath = Application.dataPath + "/Data/TrangTri.xml";
 		XmlDocument xmlDoc = new XmlDocument ();
 		xmlDoc.XmlResolver = null;
     xmlDoc.LoadXml(asset.text);
-    if (File.Exists (asset.text)) {
+    if (File.Exists (filePath)) {
 			
-			xmlDoc.Load (asset.text);
+			xmlDoc.Load (filePath);
 			XmlElement root = xmlDoc.DocumentElement;
 			root.RemoveAll ();//cho phep xoa she cu trc khi luu mowis
 			
@@ -764,7 +768,7 @@ public class SaveGame : Singleton<SaveGame>
 			
 		}
 		// This Save sits outside the File.Exists check, so it runs even when that check is false.
-		xmlDoc.Save (asset.text);
+		xmlDoc.Save (filePath);
 	}
 	
 	//save duong di
@@ -772,13 +776,14 @@ public class SaveGame : Singleton<SaveGame>
 	private void SavePath ()
 	{
 		
-		TextAsset asset = (TextAsset)Resources.Load ("FruitTree.xml");
+		TextAsset asset = (TextAsset)Resources.Load ("Path");
+		filePath = Application.dataPath + "/Data/Path.xml";
 		XmlDocument xmlDoc = new XmlDocument ();
 		xmlDoc.XmlResolver = null;
     xmlDoc.LoadXml(asset.text);
-    if (File.Exists (asset.text)) {
+    if (File.Exists (filePath)) {
 			
-			xmlDoc.Load (asset.text);
+			xmlDoc.Load (filePath);
 			XmlElement root = xmlDoc.DocumentElement;
 			root.RemoveAll ();//cho phep xoa she cu trc khi luu mowis
 			
@@ -821,6 +826,7 @@ public class SaveGame : Singleton<SaveGame>
 				Path.AppendChild(timestart);
 				root.AppendChild (Path);
 			}
+			xmlDoc.Save (filePath);
 		}
 	}
 	

@@ -176,7 +176,7 @@ public static class Scenes
         Scenes.product.AddComponent<SpriteRenderer>();
         Havert havert = Scenes.product.AddComponent<Havert>();
         havert.foodPlant = Scenes.Sprites("foodPlant", "Wheat", "Corn", "Sugarcane", "Carrot", "Soybean", string.Empty, "Lavender");
-        havert.animals = Scenes.Sprites("animals", "Chicken", string.Empty, "Cow", "Pig", "Sheep", "Goat", "Fish");
+        havert.animals = Scenes.Sprites("animals", "Chicken", "Rabbit", "Cow", "Pig", "Sheep", "Goat", "Fish");
         havert.foodMill = Scenes.Sprites("foodMill", "Chicken Feed", "Cow Feed", "Fish Feed", "Pig Feed", "Rabbit Feed", "Sheep Feed", "Goat Feed");
         havert.foodSugar = Scenes.Sprites("foodSugar", "Molasses", "White Sugar", "Brown Sugar");
         havert.foodDaily = Scenes.Sprites("foodDaily", "Cream", "Cheese", "Butter");

@@ -162,13 +162,15 @@ namespace UnityEngine
         public string text { get; private set; }
     }
 
-    // Loads a TextAsset from the Resources folder under Application.dataPath.
+    // Loads a TextAsset from the Resources folder under Application.dataPath. As in Unity, the path
+    // leaves out the file's extension: "Machines" finds Resources/Machines.xml, "Machines.xml" nothing.
     public static class Resources
     {
         public static Object Load(string path)
         {
-            string file = Path.Combine(Application.dataPath, "Resources", path);
-            return File.Exists(file) ? new TextAsset(File.ReadAllText(file)) : null;
+            string folder = Path.Combine(Application.dataPath, "Resources");
+            string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, path + ".*") : new string[0];
+            return files.Length > 0 ? new TextAsset(File.ReadAllText(files[0])) : null;
         }
     }
 

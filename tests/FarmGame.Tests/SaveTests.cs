@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Xml;
@@ -71,6 +72,21 @@ public class SaveTests
     [Fact]
     public void AnalyzeDataSetsAViewSceneToWhatAFarmSceneSaved()
     {
+        // A device whose locale writes decimals with a comma.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            AnalyzeDataSetsAViewSceneToWhatAFarmSceneSavedInThisCulture();
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    private static void AnalyzeDataSetsAViewSceneToWhatAFarmSceneSavedInThisCulture()
+    {
         Host.Start("Farm", "wait 2", "call RewardManager RewardGame 2");
         Host.Object("Chicken1").SetActive(false);
         Host.Get<Animals>("Cow0").stateEnum = Animals.State.Finish;
@@ -107,5 +123,20 @@ public class SaveTests
         xml.Load(path);
         XmlElement root = xml.DocumentElement;
         Assert.Equal(new[] { "1", "10000", "30" }, new[] { root["level"].InnerText, root["gold"].InnerText, root["rubu"].InnerText });
+
+        // The layout's saves: each part in its own file, the machines active only.
+        string[] files = new[] { "Machines", "FruitTree", "Barn", "TrangTri", "Path" };
+        foreach (string file in files)
+        {
+            File.WriteAllText(Application.dataPath + "/Data/" + file + ".xml", "<" + file + " />");
+        }
+        Host.Run("call SaveGame SaveMayMoc", "call SaveGame SaveFruitTree", "call SaveGame SaveChuong", "call SaveGame SaveTrangTri", "call SaveGame SavePath");
+        string[] saved = new string[files.Length];
+        for (int i = 0; i < files.Length; i++)
+        {
+            xml.Load(Application.dataPath + "/Data/" + files[i] + ".xml");
+            saved[i] = xml.DocumentElement.ChildNodes.Count + " " + xml.DocumentElement.FirstChild?.Name;
+        }
+        Assert.Equal(new[] { "1 machines", "3 fruittree", "3 barn", "3 trangtri", "4 path" }, saved);
     }
 }

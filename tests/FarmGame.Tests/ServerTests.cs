@@ -74,6 +74,11 @@ public class ServerTests : IDisposable
 
         Assert.Equal("The farms could not be loaded", Host.Text("Messenger"));
         Assert.Empty(Rows());
+
+        // No server answers at all.
+        LoadNameView.url = Host.NoServer;
+        Host.Load("View");
+        Assert.Equal("The farms could not be loaded", Host.Text("Messenger"));
     }
 
     [Fact]
