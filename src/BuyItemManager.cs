@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The shop's maximum and owned counts, per item of the barn, animal and machine tabs.
 /// </summary>

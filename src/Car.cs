@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The delivery car: its state, and the gold and experience that its sale brings.
 /// </summary>

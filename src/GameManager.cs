@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The player's level, gold, rubies and experience. hasExperienced is the experience that the next
 /// level needs.

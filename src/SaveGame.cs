@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using System;
 using System.Xml;
-using System.Security.Cryptography;
 using System.IO;
 
 

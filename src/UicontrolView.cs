@@ -1,5 +1,3 @@
-using AnimationOrTween;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 public class UicontrolView : Singleton<UicontrolView>

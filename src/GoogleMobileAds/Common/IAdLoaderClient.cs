@@ -1,6 +1,5 @@
 using GoogleMobileAds.Api;
 using System;
-using System.Runtime.CompilerServices;
 
 namespace GoogleMobileAds.Common
 {

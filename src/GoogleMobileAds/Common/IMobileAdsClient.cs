@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace GoogleMobileAds.Common
 {
 	public interface IMobileAdsClient
