@@ -26,8 +26,7 @@ public class Havert : MonoBehaviour
 
 	private void ChangedItem()
 	{
-		string name = base.gameObject.name;
-		switch (name)
+		switch (base.gameObject.name)
 		{
 		case "Wheat":
 			this.spriteRender.sprite = this.foodPlant[0];

@@ -53,8 +53,7 @@ public class LoadNameView : Singleton<LoadNameView>
 			this.content = new string[array.Length];
 			for (int i = 0; i < array.Length; i++)
 			{
-				string text2 = array[i];
-				string[] array2 = text2.Split(new char[]
+				string[] array2 = array[i].Split(new char[]
 				{
 					'&'
 				});
@@ -96,24 +95,20 @@ public class LoadNameView : Singleton<LoadNameView>
 
 	public static string LoadData(string url, string name, string content)
 	{
-		string result;
 		using (WebClient webClient = new WebClient())
 		{
 			webClient.Encoding = Encoding.UTF8;
 			webClient.Headers.Add("name", name);
 			webClient.QueryString.Add("content", content);
-			string path;
 			try
 			{
-				path = webClient.DownloadString(url);
+				return webClient.DownloadString(url);
 			}
 			catch (WebException)
 			{
-				path = string.Empty;
+				return string.Empty;
 			}
-			result = path;
 		}
-		return result;
 	}
 
 	public void GenerateItem(string[] listName)

@@ -105,8 +105,7 @@ public class RewardManager : Singleton<RewardManager>
                 this.breed.taga += 5;
                 this.crop.numberNgo += 3;
                 Singleton<Car>.Instance.StartGoHome();
-                Car car = Singleton<Car>.Instance;
-                car.goldVend += 85;
+                Singleton<Car>.Instance.goldVend += 85;
                 this.ShowReward("Chicken Crop: 1", "Chicken: 5", "Mil: 1", "Chicken Feed: 1", "Corn: 3");
                 break;
             case 3:

@@ -69,8 +69,7 @@ public class SaveGame : Singleton<SaveGame>
 			
 		} else {
 			TextAsset file=new TextAsset();
-			string soures=file.text;
-			File.WriteAllText(filePath,soures);
+			File.WriteAllText(filePath,file.text);
 		}
 	}
 	private void SaveDateGame() {

@@ -24,8 +24,7 @@ public class SoundManager : Singleton<SoundManager>
     /// </summary>
     public void Recive(string name, bool state)
     {
-        string text = name;
-        switch (text)
+        switch (name)
         {
             case "Chicken":
                 this.SoundChicken(state);

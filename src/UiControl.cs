@@ -77,11 +77,10 @@ public class UiControl : Singleton<UiControl>
             this.checkShop = true;
             // Slides the shop panel to x 0.96 over half a second; MoveDownTabBar moves it back to
             // x -0.78.
-            Vector3 position = new Vector3(0.96f, 0.442f, 0f);
             iTween.MoveTo(this.PanelShop, iTween.Hash(new object[]
             {
                 "position",
-                position,
+                new Vector3(0.96f, 0.442f, 0f),
                 "time",
                 0.5f
             }));
@@ -120,11 +119,10 @@ public class UiControl : Singleton<UiControl>
             return;
         }
         this.checkShop = false;
-        Vector3 position = new Vector3(-0.78f, 0.442f, 0f);
         iTween.MoveTo(this.PanelShop, iTween.Hash(new object[]
         {
             "position",
-            position,
+            new Vector3(-0.78f, 0.442f, 0f),
             "time",
             0.5f
         }));
@@ -178,15 +176,13 @@ public class UiControl : Singleton<UiControl>
         }
         GameObject cloud1 = GameObject.Find("Clound1");
         GameObject cloud2 = GameObject.Find("Clound2");
-        Vector3 target1 = new Vector3(-50f, 1.7f, 0f);
-        Vector3 target2 = new Vector3(20f, -1.41f, 0f);
         if (cloud1 != null)
         {
-            iTween.MoveTo(cloud1.gameObject, target1, 4f);
+            iTween.MoveTo(cloud1, new Vector3(-50f, 1.7f, 0f), 4f);
         }
         if (cloud2 != null)
         {
-            iTween.MoveTo(cloud2.gameObject, target2, 4f);
+            iTween.MoveTo(cloud2, new Vector3(20f, -1.41f, 0f), 4f);
         }
         // The clouds are destroyed after 3 seconds, before their 4-second move ends. Destroy
         // accepts a missing cloud, so no null check is needed here.

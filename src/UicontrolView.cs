@@ -44,11 +44,10 @@ public class UicontrolView : Singleton<UicontrolView>
 	public void Shop()
 	{
 		this.checkShop = true;
-		Vector3 vector = new Vector3(0.96f, 0.442f, 0f);
 		iTween.MoveTo(this.PanelShop, iTween.Hash(new object[]
 		{
 			"position",
-			vector,
+			new Vector3(0.96f, 0.442f, 0f),
 			"time",
 			0.5f
 		}));
@@ -76,11 +75,10 @@ public class UicontrolView : Singleton<UicontrolView>
 	public void MoveDownTabBar()
 	{
 		this.checkShop = false;
-		Vector3 vector = new Vector3(-0.78f, 0.442f, 0f);
 		iTween.MoveTo(this.PanelShop, iTween.Hash(new object[]
 		{
 			"position",
-			vector,
+			new Vector3(-0.78f, 0.442f, 0f),
 			"time",
 			0.5f
 		}));
