@@ -45,18 +45,12 @@ public class LoadNameView : Singleton<LoadNameView>
 		}
 		else
 		{
-			string[] array = text.Split(new char[]
-			{
-				'#'
-			});
+			string[] array = text.Split('#');
 			this.name = new string[array.Length];
 			this.content = new string[array.Length];
 			for (int i = 0; i < array.Length; i++)
 			{
-				string[] array2 = array[i].Split(new char[]
-				{
-					'&'
-				});
+				string[] array2 = array[i].Split('&');
 				this.name[i] = array2[0];
 				this.content[i] = ((array2.Length > 1) ? array2[1] : string.Empty);
 			}

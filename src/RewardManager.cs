@@ -74,7 +74,7 @@ public class RewardManager : Singleton<RewardManager>
                 this.timeBegin = DateTime.Now;
                 // The time is stored as text through the DateTime default string form, so reading
                 // it back depends on the same culture format.
-                PlayerPrefs.SetString("TimeBegin", string.Concat(string.Empty, this.timeBegin));
+                PlayerPrefs.SetString("TimeBegin", string.Empty + this.timeBegin);
                 PlayerPrefs.Save();
                 this.game.CheckLevel();
                 break;

@@ -59,13 +59,7 @@ public class UiControl : Singleton<UiControl>
         this.gold.text = string.Empty + this.game.gold;
         this.ruby.text = string.Empty + this.game.ruby;
         // Shows experience as "current/needed", for example 40/100.
-        this.score.text = string.Concat(new object[]
-        {
-            string.Empty,
-            this.game.experience,
-            "/",
-            this.game.hasExperienced
-        });
+        this.score.text = string.Empty + this.game.experience + "/" + this.game.hasExperienced;
     }
 
     public void Shop()

@@ -32,13 +32,7 @@ public class UicontrolView : Singleton<UicontrolView>
 		this.star.text = string.Empty + this.game.level;
 		this.gold.text = string.Empty + this.game.gold;
 		this.ruby.text = string.Empty + this.game.ruby;
-		this.score.text = string.Concat(new object[]
-		{
-			string.Empty,
-			this.game.experience,
-			"/",
-			this.game.hasExperienced
-		});
+		this.score.text = string.Empty + this.game.experience + "/" + this.game.hasExperienced;
 	}
 
 	public void Shop()
