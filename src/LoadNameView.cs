@@ -33,26 +33,26 @@ public class LoadNameView : Singleton<LoadNameView>
 
 	public void SaveFromServer()
 	{
-		string text = LoadNameView.LoadData(LoadNameView.url, string.Empty, string.Empty);
-		if (text.Equals(string.Empty))
+		string answer = LoadNameView.LoadData(LoadNameView.url, string.Empty, string.Empty);
+		if (answer.Equals(string.Empty))
 		{
 			Singleton<LoadDataFromServer>.Instance.Messanger();
 			return;
 		}
-		if (text.Trim().Equals("Data_Full"))
+		if (answer.Trim().Equals("Data_Full"))
 		{
 			SaveData.SaveDataFull(true);
 		}
 		else
 		{
-			string[] array = text.Split('#');
-			this.name = new string[array.Length];
-			this.content = new string[array.Length];
-			for (int i = 0; i < array.Length; i++)
+			string[] farms = answer.Split('#');
+			this.name = new string[farms.Length];
+			this.content = new string[farms.Length];
+			for (int i = 0; i < farms.Length; i++)
 			{
-				string[] array2 = array[i].Split('&');
-				this.name[i] = array2[0];
-				this.content[i] = ((array2.Length > 1) ? array2[1] : string.Empty);
+				string[] farm = farms[i].Split('&');
+				this.name[i] = farm[0];
+				this.content[i] = ((farm.Length > 1) ? farm[1] : string.Empty);
 			}
 		}
 		this.GenerateItem(this.name);
@@ -117,13 +117,13 @@ public class LoadNameView : Singleton<LoadNameView>
 		{
 			if (!listName[i].Equals(SaveData.GetName()))
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.item, Vector3.zero, Quaternion.identity);
-				ItemView component = gameObject.GetComponent<ItemView>();
-				gameObject.transform.SetParent(this.grid.transform);
-				component.SetStt(i + 1);
-				component.SetName(listName[i]);
-				gameObject.transform.localPosition = Vector3.zero;
-				this.items.Add(gameObject);
+				GameObject itemObject = UnityEngine.Object.Instantiate<GameObject>(this.item, Vector3.zero, Quaternion.identity);
+				ItemView itemView = itemObject.GetComponent<ItemView>();
+				itemObject.transform.SetParent(this.grid.transform);
+				itemView.SetStt(i + 1);
+				itemView.SetName(listName[i]);
+				itemObject.transform.localPosition = Vector3.zero;
+				this.items.Add(itemObject);
 			}
 		}
 		this.scrollRect.verticalNormalizedPosition = 0f;

@@ -41,7 +41,7 @@ public class Save : Singleton<Save>
         SaveBarn();
         SaveMachines();
         SaveObjectHavoc();
-        SaveFuitTree();
+        SaveFruitTree();
         SaveCar();
         SaveTrangTri();
         // The snapshot is built and sent only while the DATA_FULL flag does not parse as true. A
@@ -88,7 +88,7 @@ public class Save : Singleton<Save>
         data = string.Empty;
         CreateDataCar();
         CreateDataBarn();
-        CreateDataFuitTree();
+        CreateDataFruitTree();
         CreateDataGame();
         CreateDataMachines();
         CreateDataObjectHavoc();
@@ -525,7 +525,7 @@ public class Save : Singleton<Save>
     /// The tree record holds active, x and y, and adds timeStart only when the tree is active. That
     /// gives 3 or 4 values per tree.
     /// </summary>
-    private void CreateDataFuitTree()
+    private void CreateDataFruitTree()
     {
         data += ("@6" + "$");
         for (int i = 0; i < fruittree.transform.childCount; i++)
@@ -540,7 +540,7 @@ public class Save : Singleton<Save>
             }
         }
     }
-    private void SaveFuitTree()
+    private void SaveFruitTree()
     {
         for (int i = 0; i < fruittree.transform.childCount; i++)
         {

@@ -27,8 +27,8 @@ public class SaveGame : Singleton<SaveGame>
 	private GameManager game;
 	private BuyItemManager buy;
 	public string filePath;
-	private int count1 = 0;
-	private int count2 = 0;
+	private int countParent = 0;
+	private int countChild = 0;
 
 	void Start ()
 	{
@@ -43,7 +43,7 @@ public class SaveGame : Singleton<SaveGame>
 
 	public void SaveScene ()
 	{
-		this.SaveDateGame ();
+		this.SaveDataGame ();
 	}
 
 	 public string test(string name)
@@ -72,7 +72,7 @@ public class SaveGame : Singleton<SaveGame>
 			File.WriteAllText(filePath,file.text);
 		}
 	}
-	private void SaveDateGame() {
+	private void SaveDataGame() {
     filePath = Application.dataPath + "/Data/DataGame.xml";
 		XmlDocument xmlDoc = new XmlDocument ();
 		// With no resolver, loading never fetches external DTDs or entities.
@@ -640,9 +640,9 @@ public class SaveGame : Singleton<SaveGame>
 	
 	private void SaveChuong ()
 	{
-		// count1 starts at -1, so barns are numbered from 0 in hierarchy order. Inactive barns are
-		// counted and saved too.
-		count1 = -1;
+		// countParent starts at -1, so barns are numbered from 0 in hierarchy order. Inactive barns
+		// are counted and saved too.
+		countParent = -1;
 		TextAsset asset = (TextAsset)Resources.Load ("Barn");
 		filePath = Application.dataPath + "/Data/Barn.xml";
 		XmlDocument xmlDoc = new XmlDocument ();
@@ -655,11 +655,11 @@ public class SaveGame : Singleton<SaveGame>
 			root.RemoveAll ();//cho phep xoa she cu trc khi luu mowis
 			
 			foreach (Transform child in barn.transform) {
-				count1++;
-				// count2 is reset for each barn and counts every child of it, not only those
+				countParent++;
+				// countChild is reset for each barn and counts every child of it, not only those
 				// tagged Animal. poschild is therefore the animal's sibling index inside its barn.
 				// Example: children [fence, Animal, Animal] give poschild 1 and 2.
-				count2 = -1;
+				countChild = -1;
 					XmlElement Barn = xmlDoc.CreateElement ("barn");
 					XmlElement position = xmlDoc.CreateElement ("positionB");
 					XmlElement x = xmlDoc.CreateElement ("x");
@@ -678,10 +678,10 @@ public class SaveGame : Singleton<SaveGame>
 					//kiem tra animal chong
 				
 					foreach (Transform bArr in child) {
-						count2++;
+						countChild++;
 					
 						// The tag comparison is exact and case sensitive. Children with any other
-						// tag are skipped, though they still advance count2.
+						// tag are skipped, though they still advance countChild.
 						if (bArr.gameObject.tag == "Animal") {
 							XmlElement animal = xmlDoc.CreateElement("animal");
 							XmlElement enableA = xmlDoc.CreateElement("enableA");
@@ -693,9 +693,9 @@ public class SaveGame : Singleton<SaveGame>
 							XmlElement posparent = xmlDoc.CreateElement("posparent");
 							// posparent and poschild together locate the animal in the hierarchy,
 							// as the barn index and the child index within that barn.
-							posparent.InnerText = ""+ count1;
+							posparent.InnerText = ""+ countParent;
 							XmlElement poschild = xmlDoc.CreateElement("poschild");
-							poschild.InnerText = ""+ count2;
+							poschild.InnerText = ""+ countChild;
 							XmlElement enumstate = xmlDoc.CreateElement("enumstate");
 							// Every child tagged Animal must carry an Animals component.
 							enumstate.InnerText = ""+ bArr.gameObject.GetComponent<Animals>().stateEnum;

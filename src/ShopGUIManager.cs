@@ -198,12 +198,12 @@ public class ShopGUIManager : Singleton<ShopGUIManager>
     }
 
     /// <summary>
-    /// Writes the owned count and "/ max" for the first tg buttons; tg must not exceed the length
-    /// of any of the three arrays.
+    /// Writes the owned count and "/ max" for the first count buttons; count must not exceed the
+    /// length of any of the three arrays.
     /// </summary>
-    private void ShowNumber(GameObject[] button, int tg, int[] number, int[] max)
+    private void ShowNumber(GameObject[] button, int count, int[] number, int[] max)
     {
-        for (int i = 0; i < tg; i++)
+        for (int i = 0; i < count; i++)
         {
             button[i].transform.Find("LabelNumber").gameObject.GetComponent<UILabel>().text = string.Empty + number[i];
             button[i].transform.Find("LabelNumber").transform.GetChild(0).GetComponent<UILabel>().text = "/ " + max[i];

@@ -29,9 +29,8 @@ public class SoundManager : Singleton<SoundManager>
             case "Chicken":
                 this.SoundChicken(state);
                 break;
-            // "Cow" is routed to SoundCrow, which plays the cow clips.
             case "Cow":
-                this.SoundCrow(state);
+                this.SoundCow(state);
                 break;
             case "Pig":
                 this.SoundPig(state);
@@ -51,7 +50,7 @@ public class SoundManager : Singleton<SoundManager>
         AudioController.PlayMusic("Background");
     }
 
-    private void SoundCrow(bool state)
+    private void SoundCow(bool state)
     {
         if (state)
         {

@@ -32,11 +32,11 @@ public class UiControl : Singleton<UiControl>
 
     private GameManager game;
 
-    private bool moveO;
+    private bool moveOn;
 
-    private bool muter;
+    private bool muteVolume;
 
-    private bool muter1;
+    private bool muteSound;
 
     private PanelView panelView;
 
@@ -91,8 +91,8 @@ public class UiControl : Singleton<UiControl>
         }
         // Each call flips between the two move icons; the shop button is hidden while the move
         // state is on.
-        this.moveO = !this.moveO;
-        if (this.moveO)
+        this.moveOn = !this.moveOn;
+        if (this.moveOn)
         {
             this.move[0].SetActive(false);
             this.move[1].SetActive(true);
@@ -129,8 +129,8 @@ public class UiControl : Singleton<UiControl>
     /// </summary>
     public void ButtonVolume()
     {
-        this.muter = !this.muter;
-        if (this.muter)
+        this.muteVolume = !this.muteVolume;
+        if (this.muteVolume)
         {
             this.volume[0].SetActive(false);
             this.volume[1].SetActive(true);
@@ -144,8 +144,8 @@ public class UiControl : Singleton<UiControl>
 
     public void ButtonSound()
     {
-        this.muter1 = !this.muter1;
-        if (this.muter1)
+        this.muteSound = !this.muteSound;
+        if (this.muteSound)
         {
             this.sound[0].SetActive(false);
             this.sound[1].SetActive(true);

@@ -15,9 +15,9 @@ public class UicontrolView : Singleton<UicontrolView>
 	public bool checkShop;
 	public bool isCheckUI;
 	private GameManager game;
-	private bool moveO;
-	private bool muter;
-	private bool muter1;
+	private bool moveOn;
+	private bool muteVolume;
+	private bool muteSound;
 	private PanelView panelView;
 
 	private void Start()
@@ -51,8 +51,8 @@ public class UicontrolView : Singleton<UicontrolView>
 
 	public void Move()
 	{
-		this.moveO = !this.moveO;
-		if (this.moveO)
+		this.moveOn = !this.moveOn;
+		if (this.moveOn)
 		{
 			this.move[0].SetActive(false);
 			this.move[1].SetActive(true);
@@ -82,8 +82,8 @@ public class UicontrolView : Singleton<UicontrolView>
 
 	public void ButtonVolume()
 	{
-		this.muter = !this.muter;
-		if (this.muter)
+		this.muteVolume = !this.muteVolume;
+		if (this.muteVolume)
 		{
 			this.volume[0].SetActive(false);
 			this.volume[1].SetActive(true);
@@ -97,8 +97,8 @@ public class UicontrolView : Singleton<UicontrolView>
 
 	public void ButtonSound()
 	{
-		this.muter1 = !this.muter1;
-		if (this.muter1)
+		this.muteSound = !this.muteSound;
+		if (this.muteSound)
 		{
 			this.sound[0].SetActive(false);
 			this.sound[1].SetActive(true);
