@@ -192,7 +192,7 @@ public class ShopGUIManager : Singleton<ShopGUIManager>
     /// </summary>
     private void Item(GameObject obj)
     {
-        obj.transform.gameObject.GetComponent<Collider>().enabled = true;
+        obj.GetComponent<Collider>().enabled = true;
         obj.transform.Find("Hide").gameObject.SetActive(false);
         obj.transform.Find("LabelNumber").gameObject.SetActive(true);
     }
@@ -273,7 +273,7 @@ public class ShopGUIManager : Singleton<ShopGUIManager>
     /// </summary>
     private void ShowTree(GameObject obj)
     {
-        obj.transform.gameObject.GetComponent<Collider>().enabled = true;
+        obj.GetComponent<Collider>().enabled = true;
         obj.transform.Find("Hide").gameObject.SetActive(false);
     }
 }
